@@ -66,14 +66,14 @@ public class DailyReward
 
 
     /// <summary>
-    /// Day 0 gives DailyBonus[0], days 2 to 7 give [1] to [6]; other days give nothing but still
-    /// play the sound. Day 7 needs seven entries.
+    /// Days 1 to 7 give DailyBonus[0] to [6]; other days give nothing but still play the sound.
+    /// Day 7 needs seven entries.
     /// </summary>
     public void GiveReward(int day, Text rewardText)
     {
         switch (day)
         {
-            case 0:
+            case 1:
                 rewardText.text = DailyBonus[0].ToString();
                 GameManager.Instance.SetCoins(DailyBonus[0]);
                 break;

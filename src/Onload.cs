@@ -13,6 +13,11 @@ public class Onload : MonoBehaviour
 
 	public void OnTriggerEnter(Collider other)
 	{
+		// The Player reaching the finish completes the level a second later.
+		if (other.CompareTag("Player"))
+		{
+			Invoke("OnComp", 1f);
+		}
 	}
 
 
