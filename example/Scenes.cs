@@ -278,7 +278,7 @@ public static class Scenes
         material.SetVector("WaveSpeed", new Vector4(2.5f, 1, -1, 0.5f));
         material.SetFloat("_WaveScale", 0.5f);
         Add<WaterBasic>(water);
-        Add<Displace>(water);
+        Add<GerstnerDisplace>(water);
         onload.waterZone = new[] { water };
 
         var lights = Obj("RedGreen", canvas);

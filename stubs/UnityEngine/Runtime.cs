@@ -150,7 +150,7 @@ namespace UnityEngine.SceneManagement
             if (index < 0) throw new ArgumentException("Scene '" + sceneName + "' is not registered");
             foreach (var g in Engine.objects.Where(g => g.scene == current.handle && g.hideFlags != HideFlags.HideAndDontSave).ToList())
             {
-                g.Destroy();
+                g.Remove();
             }
             current = new Scene { name = sceneName, buildIndex = index, handle = current.handle + 1 };
             Engine.building = true;
