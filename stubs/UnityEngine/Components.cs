@@ -15,7 +15,7 @@ namespace UnityEngine
 
     public class BoxCollider : Collider { }
 
-    public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+    public enum ForceMode { Force, VelocityChange }
 
     /// <summary>Forces change the velocity at once, unless the body is kinematic.</summary>
     public class Rigidbody : Component
@@ -27,10 +27,7 @@ namespace UnityEngine
         public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
         {
             if (isKinematic) return;
-            velocity += mode == ForceMode.VelocityChange ? force
-                : mode == ForceMode.Impulse ? force / mass
-                : mode == ForceMode.Acceleration ? force * Time.fixedDeltaTime
-                : force * Time.fixedDeltaTime / mass;
+            velocity += mode == ForceMode.VelocityChange ? force : force * Time.fixedDeltaTime / mass;
         }
 
         /// <summary>Pushes away from a centre lowered by upwardsModifier, weaker towards the radius.</summary>

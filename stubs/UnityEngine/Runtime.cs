@@ -148,10 +148,7 @@ namespace UnityEngine.SceneManagement
         {
             int index = scenes.FindIndex(s => s.name == sceneName);
             if (index < 0) throw new ArgumentException("Scene '" + sceneName + "' is not registered");
-            foreach (var g in Engine.objects.Where(g => g.scene == current.handle && g.hideFlags != HideFlags.HideAndDontSave).ToList())
-            {
-                g.Remove();
-            }
+            GameObject.Remove(Engine.objects.Where(g => g.scene == current.handle && g.hideFlags != HideFlags.HideAndDontSave).ToList());
             current = new Scene { name = sceneName, buildIndex = index, handle = current.handle + 1 };
             Engine.building = true;
             try
