@@ -30,11 +30,11 @@ public static class Scenes
 
     static Text Label(string name, GameObject parent, bool active = true) => Add<Text>(Obj(name, parent, active));
 
-    /// <summary>A hidden menu panel with its coin label at "Uper panel/coins/coins text".</summary>
-    static GameObject Panel(string name, GameObject parent)
+    /// <summary>A hidden menu panel, with its coin label at "Uper panel/coins/coins text" unless told otherwise.</summary>
+    static GameObject Panel(string name, GameObject parent, bool coins = true)
     {
         var panel = Obj(name, parent, false);
-        Label("coins text", Obj("coins", Obj("Uper panel", panel)));
+        if (coins) Label("coins text", Obj("coins", Obj("Uper panel", panel)));
         return panel;
     }
 
@@ -91,9 +91,9 @@ public static class Scenes
         var play = Obj("Play", menu.MainMenuPanle);
         Add<Button>(play);
         Add<PlayButtonPressSound>(play);
-        menu.ObjevtivePanel = Panel("ObjectivePanel", canvas);
+        menu.ObjevtivePanel = Panel("ObjectivePanel", canvas, false);
         menu.LanguagePanel = Panel("LanguagePanel", canvas);
-        menu.LevelSelectionPanel = Panel("LevelSelectionPanel", canvas);
+        menu.LevelSelectionPanel = Panel("LevelSelectionPanel", canvas, false);
         menu.GunSelectionPanel = Panel("GearPanel", canvas);
         menu.IAPPanel = Panel("IAPPanel", canvas);
         menu.SettingPanel = Panel("SettingPanel", canvas);
@@ -148,7 +148,7 @@ public static class Scenes
     {
         var shop = Add<Item_Selecter>(gear);
         shop.IteBuyInfo_Text = Label("info", gear, false);
-        shop.CurrentCoins_Text = Label("shop coins", gear);
+        shop.CurrentCoins_Text = gear.transform.Find("Uper panel/coins/coins text").GetComponent<Text>();
         shop.BuyButton = Obj("Buy", gear);
         shop.SelectButton = Obj("Select", gear, false);
         shop.GeneralBuyPanel = Obj("BuyPanel", gear, false);

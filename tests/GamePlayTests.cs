@@ -217,13 +217,15 @@ public class GamePlayTests : GameTest
     [Fact]
     public void Job22_TheRagdollCopyTakesThePlayersPlaceAndTheBubbleShows()
     {
-        Play(1);
+        Play(2);
+        Do("CustomPlayerComtroller.AttackhAnimation", "touch Bat Opponent2.1", "wait 2.5",
+            "CustomPlayerComtroller.AttackhAnimation", "touch Bat Opponent2.2", "wait 2.1");
+        Assert.Equal(new Vector3(0, 0, 40), Obj("Player").transform.position);
         var player = Find<CustomPlayerComtroller>();
-        player.Player.transform.position = new Vector3(1, 2, 3);
         player.IntentiatePrefab();
         Assert.False(player.Player.activeSelf);
         var copy = Obj("RagdollPlayer(Clone)");
-        Assert.Equal(new Vector3(1, 2, 3), copy.transform.position);
+        Assert.Equal(new Vector3(0, 0, 40), copy.transform.position);
         Assert.Same(copy.transform.GetChild(0), vThirdPersonCamera.instance.currentTarget);
         player.WaterBubbleOn();
         Assert.True(player.WaterBubble.activeSelf);

@@ -19,6 +19,7 @@ public class MenuTests : GameTest
         Assert.Equal("55 %", screen.LoadingText.text);
         Host.Wait(1);
         Assert.Equal(Scenes.MainMenu, SceneManager.GetActiveScene().name);
+        Assert.Equal("100 %", screen.LoadingText.text);
     }
 
     [Fact]
@@ -39,7 +40,12 @@ public class MenuTests : GameTest
         GM.SetCoins(5);
         menu.OnEnable();
         Assert.Equal("125", menu.CoinTxt.text);
-        Assert.Equal("125", Coins(menu.ExitPanel));
+        var canvas = menu.MainMenuPanle.transform.parent;
+        for (int i = 0; i < canvas.childCount; i++)
+        {
+            var label = canvas.GetChild(i).Find("Uper panel/coins/coins text");
+            if (label != null && canvas.GetChild(i).gameObject != menu.DailyRewardPanel) Assert.Equal("125", label.GetComponent<Text>().text);
+        }
     }
 
     [Fact]

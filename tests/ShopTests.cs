@@ -29,7 +29,7 @@ public class ShopTests : GameTest
         Assert.Equal("250", shop.BuyPanelPriceTxt.text);
         shop.BuyItemGeneral();
         Assert.Equal(1250, GM.GetCoins());
-        Assert.Equal("1250", shop.CurrentCoins_Text.text);
+        Assert.Equal("1250", Coins(shop.gameObject));
         Assert.Equal(1, GM.SelectedSylinder);
         Assert.Equal(1, PlayerPrefs.GetInt("SylinderItem1"));
         Assert.False(shop.GeneralBuyPanel.activeSelf);

@@ -33,9 +33,9 @@ public class WorldTests : GameTest
         orbit.Offset = new Vector3(0, 0, 2);
         Host.Wait(1);
         Near(target.position - orbit.Offset, orbit.transform.position);
-        target.position += Vector3.right;
+        orbit.Offset = new Vector3(0, 0, 3);
         Host.Wait(1);
-        Near(target.position - Vector3.right - orbit.Offset, orbit.transform.position);
+        Near(target.position - new Vector3(0, 0, 2), orbit.transform.position);
 
         var spinner = Obj("WayPoint1").transform;
         spinner.rotation = Quaternion.identity;

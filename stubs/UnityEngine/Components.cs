@@ -169,7 +169,10 @@ namespace UnityEngine.UI
 
     public class Image : MonoBehaviour
     {
-        public float fillAmount = 1;
+        float fill = 1;
+
+        /// <summary>Kept within 0..1.</summary>
+        public float fillAmount { get => fill; set => fill = Mathf.Clamp01(value); }
     }
 
     public class Button : MonoBehaviour
