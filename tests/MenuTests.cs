@@ -43,8 +43,8 @@ public class MenuTests : GameTest
         var canvas = menu.MainMenuPanle.transform.parent;
         for (int i = 0; i < canvas.childCount; i++)
         {
-            var label = canvas.GetChild(i).Find("Uper panel/coins/coins text");
-            if (label != null && canvas.GetChild(i).gameObject != menu.DailyRewardPanel) Assert.Equal("125", label.GetComponent<Text>().text);
+            var panel = canvas.GetChild(i).gameObject;
+            if (panel.transform.Find("Uper panel") != null && panel != menu.DailyRewardPanel) Assert.Equal("125", Coins(panel));
         }
     }
 
