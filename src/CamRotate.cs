@@ -29,8 +29,9 @@ public class CamRotate : MonoBehaviour
 
 		}
 
-		// Follows the point Offset away from the target until it lands exactly on it, then stops.
-		if (MoveObject && !isReached)
+		// Follows the point Offset away from the target until it lands exactly on it, then stops
+		// until that point is more than MaxDistance away.
+		if (MoveObject && (!isReached || GetAgentDistanceFromTarget() > MaxDistance))
 		{
 			transform.position = Vector3.MoveTowards(transform.position,
 				RotateAroundObject.transform.position- Offset, followSpeed * Time.deltaTime);

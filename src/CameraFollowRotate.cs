@@ -35,6 +35,8 @@ public class CameraFollowRotate : MonoBehaviour
 
 			transform.LookAt(player.transform);
 			transform.RotateAround(player.transform.position, RotateAxis, speed * Time.deltaTime);
+			// The orbit becomes the offset, so the follow below keeps it.
+			offset = transform.position - player.transform.position;
 		}
 		transform.LookAt(player.transform);
 		// Position is rebuilt from the player every frame, e.g. player (0,0,0) with offset

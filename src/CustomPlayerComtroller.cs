@@ -49,6 +49,7 @@ public class CustomPlayerComtroller : MonoBehaviour
             {
 
                 Time.timeScale = 1f;
+                Time.fixedDeltaTime = 0.02f;
                 isSlowmotionTrue = false;
             }
 

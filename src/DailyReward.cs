@@ -11,7 +11,7 @@ public class DailyReward
 
 
     /// <summary>
-    /// Only the first run stores the date; nothing here updates it.
+    /// Only the first run stores the date; GiveReward moves it on to the day of each reward.
     /// </summary>
     public void DailyPrefsChecking()
     {
@@ -108,6 +108,7 @@ public class DailyReward
 
         }
 
+        PlayerPrefs.SetString("PlayDate",Convert.ToString(System.DateTime.Now));
         SoundManager.instance.RandomePicsound();
     }
 

@@ -162,6 +162,7 @@ public class Item_Selecter : MonoBehaviour
             {
                 MaskItems[i].isBought = true;
 
+                MaskItems[LastMaskIndex].Item.SetActive(false);
                 MaskItems[i].Item.SetActive(true);
                 GameManager.Instance.SelectedMask = i;
                 LastMaskIndex = i;
@@ -419,6 +420,7 @@ public class Item_Selecter : MonoBehaviour
     {
         #region
         SylinderItems[index].Item.SetActive(true);
+        SylinderMaterial.gameObject.SetActive(true);
         SylinderMaterial.material.mainTexture = SylinderItems[index].Texture;
         SylinderIndex = index;
         state = State.Sylinder;
@@ -460,6 +462,7 @@ public class Item_Selecter : MonoBehaviour
     {
         #region
         TubeItems[index].Item.SetActive(true);
+        TubeMaterial.gameObject.SetActive(true);
         TubeMaterial.material.mainTexture = TubeItems[index].Texture;
 
         TubeIndex = index;
@@ -508,6 +511,7 @@ public class Item_Selecter : MonoBehaviour
         #region
         JacketMaterial.material.mainTexture = JacketItems[index].Texture;
         JacketItems[index].Item.SetActive(true);
+        JacketMaterial.gameObject.SetActive(true);
         JacketIndex = index;
         state = State.Jacket;
         #endregion
@@ -789,6 +793,7 @@ public class Item_Selecter : MonoBehaviour
                     // same index, the second call switches it back on.
                     MaskItems[LastMaskIndex].Item.SetActive(false);
                     MaskItems[GameManager.Instance.SelectedMask].Item.SetActive(true);
+                    LastMaskIndex = GameManager.Instance.SelectedMask;
                 }
 
                 else
@@ -846,6 +851,8 @@ public class Item_Selecter : MonoBehaviour
                     {
                         ShoesItems[3].Item.SetActive(false);
                         ShoesItems[3].ItemShoes2.SetActive(false);
+                        ShoesMaterial.gameObject.SetActive(true);
+                        ShoesMaterial2.gameObject.SetActive(true);
                         ShoesMaterial.material.mainTexture = ShoesItems[GameManager.Instance.SelectedShoes].Texture;
                         ShoesMaterial2.material.mainTexture = ShoesItems[GameManager.Instance.SelectedShoes].Texture;
                     }

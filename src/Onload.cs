@@ -40,7 +40,6 @@ public class Onload : MonoBehaviour
 		}
 
 
-		AudioListener.volume = 0;
 			controlForStunt.SetActive(false);
 		controlForRagDoll.SetActive(false);
         Levelcom.SetActive(true);

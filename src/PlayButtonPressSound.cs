@@ -6,10 +6,9 @@ using UnityEngine.UI;
 public class PlayButtonPressSound : MonoBehaviour
 {
     /// <summary>
-    /// Each enable adds another listener without removing the old one, so an object enabled twice
-    /// plays the sound twice per click.
+    /// Adds the listener once, so enabling the object again adds no second sound.
     /// </summary>
-    void OnEnable() {
+    void Awake() {
         var btn =  this.gameObject.GetComponent<Button>();
         btn.onClick.AddListener(()=>{ PlayButtonSound(); });
     }

@@ -11,7 +11,7 @@ public class SoundHelper : MonoBehaviour {
     public bool FindWithTag;
     public string MusicTag = "Music";
     public AudioSource[] MusicaudioSource;
-    AudioSource[] audioSources;
+    AudioSource[] audioSources = new AudioSource[0];
     [Space(10)]
     [Header("Use when you need to Set volume '0' and '1' of audioListner")]
     [Tooltip("will do off and on volume of audioListner")]
@@ -23,7 +23,7 @@ public class SoundHelper : MonoBehaviour {
     void Start()
     {
         // A stored "Sounds" value above 0 turns every found AudioSource off; with FindAutoaudio
-        // false the array must be filled some other way before Start.
+        // false none is found.
         if (PlayerPrefs.GetInt("Sounds", 0) > 0)
         {
 
@@ -66,7 +66,7 @@ public class SoundHelper : MonoBehaviour {
             }
             if (EffectOnAudioListner)
             {
-                AudioListener.volume = 0;
+                AudioListener.volume = 1;
             }
         }
     }

@@ -37,6 +37,7 @@ public class SoundManager : MonoBehaviour
                     // RequireComponent makes AddComponent also attach an AudioSource, which Awake
                     // then picks up.
                     _instance = go.AddComponent<SoundManager>();
+                    _instance.audioSource2 = go.AddComponent<AudioSource>();
                 }
             }
             return _instance;
@@ -74,7 +75,7 @@ public class SoundManager : MonoBehaviour
     public void DieSound()
     {
         // Death, attack, drop and hit sounds use the second source so they don't cut off sounds on
-        // the first. It is set only through the Inspector.
+        // the first. It is set through the Inspector, or added by the getter to a SoundManager it makes.
         audioSource2.Stop();
         audioSource2.clip = dieClip;
         audioSource2.Play();

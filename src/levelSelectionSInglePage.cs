@@ -22,13 +22,13 @@ public class levelSelectionSInglePage : MonoBehaviour
             GameManager.Instance.SetLevelUnlock();
         }
 
-        // WatchVideoButtons must be at least as long as LockImages, because unlocked entries index
-        // both arrays.
+        // WatchVideoButtons may be shorter than LockImages or hold empty slots, as below.
         for (int i = 0; i < LockImages.Length; i++)
         {
             if (i < GameManager.Instance.GetLevelUnlock())
             {
                 LockImages[i].SetActive(false);
+                if (i < WatchVideoButtons.Length && WatchVideoButtons[i])
                 WatchVideoButtons[i].SetActive(false);
             }
             else

@@ -201,6 +201,7 @@ public class GamePlayTests : GameTest
         Do("touch Player Finish", "wait 1.1");
         Assert.NotNull(Obj("LevelComplete"));
         Assert.Null(Obj("Controls"));
+        Assert.Equal(1f, AudioListener.volume);
     }
 
     [Fact]

@@ -59,4 +59,15 @@ public class LevelSelectionTests : GameTest
         Frames(5);
         Assert.True(Obj("Level2").activeSelf);
     }
+
+    [Fact]
+    public void WithoutVideosTheSinglePageNeedsNoVideoButtons()
+    {
+        var menu = Menu();
+        var single = menu.ObjevtivePanel.GetComponent<levelSelectionSInglePage>();
+        single.IsUsingWatchVideo = false;
+        single.WatchVideoButtons = new GameObject[0];
+        menu.ShowObjectivePanel();
+        Assert.Equal(Enumerable.Range(1, 9), Shown(single.LockImages));
+    }
 }

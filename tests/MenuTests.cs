@@ -85,6 +85,10 @@ public class MenuTests : GameTest
         var sounds = SoundManager.instance;
         Assert.Contains(sounds.audioSource.clip, sounds.picSounds);
         Assert.True(sounds.audioSource.isPlaying);
+
+        menu = Menu();
+        Assert.Equal(200, GM.GetCoins());
+        Assert.True(menu.MainMenuPanle.activeSelf);
     }
 
     [Theory]

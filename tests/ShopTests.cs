@@ -72,12 +72,36 @@ public class ShopTests : GameTest
     }
 
     [Fact]
+    public void AfterAFailedBuyTheEquippedItemShowsAndTheNextPreviewShowsAlone()
+    {
+        PlayerPrefs.SetInt("MaskItem1", 1);
+        PlayerPrefs.SetInt("ShoesItem1", 1);
+        var shop = OpenShop();
+        foreach (var (show, piece) in new (Action<int>, Renderer)[]
+            { (shop.ShowSylinder, shop.SylinderMaterial), (shop.ShowTube, shop.TubeMaterial), (shop.ShowJAcket, shop.JacketMaterial) })
+        {
+            show(3);
+            shop.BuyItemGeneral();
+            show(2);
+            Assert.True(piece.gameObject.activeSelf);
+        }
+        shop.ShowMask(2);
+        shop.BuyItemGeneral();
+        shop.ShowMask(3);
+        Assert.False(shop.MaskItems[1].Item.activeSelf);
+        shop.ShowShoes(3);
+        shop.BuyItemGeneral();
+        Assert.True(shop.ShoesMaterial.gameObject.activeSelf && shop.ShoesMaterial2.gameObject.activeSelf);
+    }
+
+    [Fact]
     public void ABoughtItemIsEquippedWithoutCharging()
     {
         PlayerPrefs.SetInt("MaskItem1", 1);
         PlayerPrefs.SetInt("MaskItem2", 1);
         var shop = OpenShop();
         Assert.Equal(2, GM.SelectedMask);
+        Assert.False(shop.MaskItems[1].Item.activeSelf);
         GM.SetCoinsOnStart(1000);
         shop.ShowMask(1);
         Assert.Equal(1, GM.SelectedMask);

@@ -19,6 +19,11 @@ public class WorldTests : GameTest
         Frames(2);
         Near(new Vector3(4, 2, -5), follow.transform.position);
         Near(new Vector3(0, -2, 5).normalized, follow.transform.forward);
+        follow.RotateObject = true;
+        follow.speed = 90;
+        follow.RotateAxis = Vector3.up;
+        Host.Wait(1);
+        Near(new Vector3(-1, 2, 0), follow.transform.position);
 
         var target = Obj("Opponent1.1").transform;
         var orbit = target.Find("HumanCamera").GetComponent<CamRotate>();
@@ -36,6 +41,9 @@ public class WorldTests : GameTest
         orbit.Offset = new Vector3(0, 0, 3);
         Host.Wait(1);
         Near(target.position - new Vector3(0, 0, 2), orbit.transform.position);
+        orbit.Offset = new Vector3(0, 0, 10);
+        Host.Wait(1);
+        Near(target.position - orbit.Offset, orbit.transform.position);
 
         var spinner = Obj("WayPoint1").transform;
         spinner.rotation = Quaternion.identity;
@@ -96,6 +104,11 @@ public class WorldTests : GameTest
         Menu();
         Assert.False(SoundManager.instance.audioSource.enabled);
         Assert.Equal(musicPlays, Obj("Music").GetComponent<AudioSource>().enabled);
+        var helper = new GameObject().AddComponent<SoundHelper>();
+        helper.EffectOnAudioListner = true;
+        helper.FindAutoaudio = false;
+        Frames(1);
+        Assert.Equal(musicPlays ? 1f : 0f, AudioListener.volume);
     }
 
     [Fact]
