@@ -278,7 +278,7 @@ public class CharacterStuntManager : MonoBehaviour
     {
         for (int i = 0; i < bodyColliders.Length; i++)
         {
-            ((Collider)bodyColliders[i]).enabled = enable;
+            bodyColliders[i].enabled = enable;
         }
 
     }

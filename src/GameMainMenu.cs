@@ -53,12 +53,12 @@ public class GameMainMenu : MonoBehaviour {
     {
         CoinTxt.text = GameManager.Instance.GetCoins().ToString();
         LanguagePanel.transform.Find("Uper panel/coins/coins text").GetComponent<Text>().text = GameManager.Instance.GetCoins().ToString();
-        RateUsPanel.transform.Find("Uper panel/coins/coins text").GetComponent<Text>().text = GameManager.Instance.GetCoins().ToString(); ;
-        ExitPanel.transform.Find("Uper panel/coins/coins text").GetComponent<Text>().text = GameManager.Instance.GetCoins().ToString(); ;
-        SettingPanel.transform.Find("Uper panel/coins/coins text").GetComponent<Text>().text = GameManager.Instance.GetCoins().ToString(); ;
-        IAPPanel.transform.Find("Uper panel/coins/coins text").GetComponent<Text>().text = GameManager.Instance.GetCoins().ToString(); ;
-        PrivacyPanel.transform.Find("Uper panel/coins/coins text").GetComponent<Text>().text = GameManager.Instance.GetCoins().ToString(); ;
-        GunSelectionPanel.transform.Find("Uper panel/coins/coins text").GetComponent<Text>().text = GameManager.Instance.GetCoins().ToString(); ;
+        RateUsPanel.transform.Find("Uper panel/coins/coins text").GetComponent<Text>().text = GameManager.Instance.GetCoins().ToString();
+        ExitPanel.transform.Find("Uper panel/coins/coins text").GetComponent<Text>().text = GameManager.Instance.GetCoins().ToString();
+        SettingPanel.transform.Find("Uper panel/coins/coins text").GetComponent<Text>().text = GameManager.Instance.GetCoins().ToString();
+        IAPPanel.transform.Find("Uper panel/coins/coins text").GetComponent<Text>().text = GameManager.Instance.GetCoins().ToString();
+        PrivacyPanel.transform.Find("Uper panel/coins/coins text").GetComponent<Text>().text = GameManager.Instance.GetCoins().ToString();
+        GunSelectionPanel.transform.Find("Uper panel/coins/coins text").GetComponent<Text>().text = GameManager.Instance.GetCoins().ToString();
 
     }
     void Start() {

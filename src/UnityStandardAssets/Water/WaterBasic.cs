@@ -9,8 +9,6 @@ namespace UnityStandardAssets.Water
     [ExecuteInEditMode]
     public class WaterBasic : MonoBehaviour
     {
-        public WaterBasic() { }
-
         void Update()
         {
              

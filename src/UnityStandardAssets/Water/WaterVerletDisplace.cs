@@ -6,8 +6,6 @@ namespace UnityStandardAssets.Water
     [RequireComponent(typeof (WaterBase))]
     public class Displace : MonoBehaviour
     {
-        public Displace() { }
-
         /// <summary>
         /// Sets the global keywords to match the enabled state at load.
         /// </summary>
@@ -43,6 +41,5 @@ namespace UnityStandardAssets.Water
     [RequireComponent(typeof (WaterBase))]
     public class GerstnerDisplace : Displace
     {
-        public GerstnerDisplace() { }
     }
 }
