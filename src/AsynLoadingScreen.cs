@@ -79,7 +79,6 @@ public class AsynLoadingScreen : MonoBehaviour
 
     float randomDecrease()
     {
-        float downSide = Mathf.MoveTowards(1,0,Time.deltaTime);
-        return downSide;
+        return Mathf.MoveTowards(1,0,Time.deltaTime);
     }
 }

@@ -51,17 +51,11 @@ public class DailyReward
 
 
         // Call DailyPrefsChecking first so the key exists.
-        string s = PlayerPrefs.GetString("PlayDate");
-
-        DateTime oldDate = Convert.ToDateTime(s);
+        DateTime oldDate = Convert.ToDateTime(PlayerPrefs.GetString("PlayDate"));
 
         DateTime newDate = DateTime.Now;
 
-        TimeSpan difference = newDate.Subtract(oldDate);
-
-
-
-        return difference;
+        return newDate.Subtract(oldDate);
     }
 
 

@@ -9,8 +9,7 @@ public class PlayButtonPressSound : MonoBehaviour
     /// Adds the listener once, so enabling the object again adds no second sound.
     /// </summary>
     void Awake() {
-        var btn =  this.gameObject.GetComponent<Button>();
-        btn.onClick.AddListener(()=>{ PlayButtonSound(); });
+        GetComponent<Button>().onClick.AddListener(()=>{ PlayButtonSound(); });
     }
 
     public void PlayButtonSound()

@@ -32,14 +32,12 @@ public class TimerHandling : MonoBehaviour
             Minutes = GetLeftMinutes();
         Seconds = GetLeftSeconds();
 
-        string timerMessage = string.Format("{0:D2}:{1:D2}", Minutes, Seconds);
-        m_text.text = timerMessage;     
+        m_text.text = string.Format("{0:D2}:{1:D2}", Minutes, Seconds);
         }else
 
         {
             
-            string timerMessage = string.Format("{0:D2}:{1:D2}", "00" , "00" );
-            m_text.text = timerMessage;
+            m_text.text = string.Format("{0:D2}:{1:D2}", "00" , "00" );
             GetComponent<gameHandler>().SHowLevelFail();
         }
     }
