@@ -13,7 +13,7 @@ using UnityEngine.EventSystems;
         Quaternion startRotation;
         public bool isDrag;
 
-        Vector3 eventData;
+        Vector3 dragDelta;
         // Use this for initialization
         void Start()
         {
@@ -28,7 +28,7 @@ using UnityEngine.EventSystems;
             {
                 // The last delta keeps applying while dragging: delta.x 10 at 60 fps turns about
                 // 0.83° per frame.
-                rot.Rotate(Vector3.down * eventData.x * 5f * Time.deltaTime);
+                rot.Rotate(Vector3.down * dragDelta.x * 5f * Time.deltaTime);
 
             }
 
@@ -43,20 +43,20 @@ using UnityEngine.EventSystems;
         {
             print("true");
             isDrag = true;
-            eventData = drag.delta;
+            dragDelta = drag.delta;
 
         }
 
         public void OnEndDrag(PointerEventData enddrag)
         {
-            eventData = enddrag.delta;
+            dragDelta = enddrag.delta;
             isDrag = false;
         }
 
-        public void OnBeginDrag(PointerEventData begindarg)
+        public void OnBeginDrag(PointerEventData beginDrag)
         {
 
-            eventData = begindarg.delta;
+            dragDelta = beginDrag.delta;
             isDrag = true;
         }
     }
