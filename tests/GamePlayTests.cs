@@ -7,7 +7,7 @@ using Xunit;
 public class GamePlayTests : GameTest
 {
     [Fact]
-    public void Job14_AnAttackEnablesItsColliderAndRefusesOthersUntilItsStateEnds()
+    public void AnAttackEnablesItsColliderAndRefusesOthersUntilItsStateEnds()
     {
         Play(1);
         var player = Find<CustomPlayerComtroller>();
@@ -33,7 +33,7 @@ public class GamePlayTests : GameTest
     }
 
     [Fact]
-    public void Job15_AHitOpponentFliesScoresAndWhenAllAreDownThePlayerMovesOn()
+    public void AHitOpponentFliesScoresAndWhenAllAreDownThePlayerMovesOn()
     {
         var controls = Play(1).GamePlayControles;
         var opponent = Find<CharacterStuntManager>();
@@ -88,7 +88,7 @@ public class GamePlayTests : GameTest
     }
 
     [Fact]
-    public void Job16_AnOpponentTouchedByThePlayerReactsOnceUntilItsReset()
+    public void AnOpponentTouchedByThePlayerReactsOnceUntilItsReset()
     {
         Play(1);
         var opponent = Find<CharacterStuntManager>();
@@ -121,7 +121,7 @@ public class GamePlayTests : GameTest
     }
 
     [Fact]
-    public void Job17_TheMirrorBreaksOnThePlayersContact()
+    public void TheMirrorBreaksOnThePlayersContact()
     {
         Play(1);
         Do("touch Player Mirror");
@@ -143,7 +143,7 @@ public class GamePlayTests : GameTest
     }
 
     [Fact]
-    public void Job18_TheTimerCountsDownAndFailsAtZeroAsDoesTheFailZone()
+    public void TheTimerCountsDownAndFailsAtZeroAsDoesTheFailZone()
     {
         var handler = Play(1);
         var timer = handler.GetComponent<TimerHandling>();
@@ -162,7 +162,7 @@ public class GamePlayTests : GameTest
     }
 
     [Fact]
-    public void Job19_InGameVideosDoubleTheCoinsContinuePlayAndSkipTheLevel()
+    public void InGameVideosDoubleTheCoinsContinuePlayAndSkipTheLevel()
     {
         var handler = Play(1);
         GM.LevelScore = 450;
@@ -193,7 +193,7 @@ public class GamePlayTests : GameTest
     }
 
     [Fact]
-    public void Job20_ThePlayerAtTheFinishCompletesTheLevel()
+    public void ThePlayerAtTheFinishCompletesTheLevel()
     {
         Play(1);
         Do("touch Opponent1.1 Finish", "wait 1.1");
@@ -205,7 +205,7 @@ public class GamePlayTests : GameTest
     }
 
     [Fact]
-    public void Job21_TheDetectorPicksUpWaypointsWithADropSound()
+    public void TheDetectorPicksUpWaypointsWithADropSound()
     {
         Play(1);
         Do("touch Player WayPoint1");
@@ -216,7 +216,7 @@ public class GamePlayTests : GameTest
     }
 
     [Fact]
-    public void Job22_TheRagdollCopyTakesThePlayersPlaceAndTheBubbleShows()
+    public void TheRagdollCopyTakesThePlayersPlaceAndTheBubbleShows()
     {
         Play(2);
         Do("CustomPlayerComtroller.AttackhAnimation", "touch Bat Opponent2.1", "wait 2.5",
@@ -235,7 +235,7 @@ public class GamePlayTests : GameTest
     }
 
     [Fact]
-    public void Job24_RedAndGreenTakeTurnsAndEachPassChecksTheGreenPress()
+    public void RedAndGreenTakeTurnsAndEachPassChecksTheGreenPress()
     {
         Play(1);
         var lights = Find<RedGreenManager>();

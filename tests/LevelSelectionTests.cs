@@ -9,7 +9,7 @@ public class LevelSelectionTests : GameTest
     static bool Showing(Transform page, string state) => page.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName(state);
 
     [Fact]
-    public void Job08_TwoPagesOpenOnTheCurrentLevelsPageWithLocksByUnlockedCount()
+    public void TwoPagesOpenOnTheCurrentLevelsPageWithLocksByUnlockedCount()
     {
         var menu = Menu();
         for (int i = 0; i < 6; i++) GM.SetLevelUnlock();
@@ -40,7 +40,7 @@ public class LevelSelectionTests : GameTest
     }
 
     [Fact]
-    public void Job09_SinglePageOffersAVideoForTheFirstLockedLevelThatUnlocksIt()
+    public void SinglePageOffersAVideoForTheFirstLockedLevelThatUnlocksIt()
     {
         var menu = Menu();
         GM.SetLevelUnlock();

@@ -10,7 +10,7 @@ using Xunit;
 public class MenuTests : GameTest
 {
     [Fact]
-    public void Job01_LoadingScreenFillsOverMaxtimeThenLoadsTheMainMenu()
+    public void LoadingScreenFillsOverMaxtimeThenLoadsTheMainMenu()
     {
         SceneManager.LoadScene(Scenes.Loading);
         Host.Wait(1);
@@ -23,7 +23,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void Job02_EachPanelShowsAloneWithTheCoins()
+    public void EachPanelShowsAloneWithTheCoins()
     {
         var menu = Menu();
         GM.SetCoinsOnStart(120);
@@ -49,7 +49,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void Job03_LinksOpenTheirAddressAndExitQuits()
+    public void LinksOpenTheirAddressAndExitQuits()
     {
         var menu = Menu();
         menu.showSettingPanel();
@@ -68,7 +68,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void Job04_DailyRewardGrantsTheBonusOfTheDaysPassed()
+    public void DailyRewardGrantsTheBonusOfTheDaysPassed()
     {
         var menu = Menu();
         Assert.True(PlayerPrefs.HasKey("PlayDate"));
@@ -103,7 +103,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void Job05_StartFlagsSetOrClearTheCoinsAndResetTimeAndVolume()
+    public void StartFlagsSetOrClearTheCoinsAndResetTimeAndVolume()
     {
         SceneManager.LoadScene(Scenes.MainMenu);
         var menu = Find<GameMainMenu>();
@@ -124,7 +124,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void Job06_PlayLoadsTheHighestUnlockedLevel()
+    public void PlayLoadsTheHighestUnlockedLevel()
     {
         var menu = Menu();
         GM.SetLevelUnlock();
@@ -149,7 +149,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void Job07_AsyncLoadingFollowsProgressThenSwitchesOrReloads()
+    public void AsyncLoadingFollowsProgressThenSwitchesOrReloads()
     {
         Play(1);
         var loader = Find<AsynLoadingScreen>();
@@ -171,7 +171,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void Job12_MenuVideosGrantCoinsOnceTheAdHasFinished()
+    public void MenuVideosGrantCoinsOnceTheAdHasFinished()
     {
         var menu = Menu();
         menu.WatchVideo1000Coinsbtn();
@@ -248,7 +248,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void Job13_PurchasesAskForEachProductAndUnpaidGrantNothing()
+    public void PurchasesAskForEachProductAndUnpaidGrantNothing()
     {
         var menu = Menu();
         var output = Output(() =>

@@ -11,7 +11,7 @@ public class ShopTests : GameTest
     }
 
     [Fact]
-    public void Job10_TheShopRestoresPricesAndBuysInEveryCategory()
+    public void TheShopRestoresPricesAndBuysInEveryCategory()
     {
         PlayerPrefs.SetInt("HelmetItem2", 1);
         var shop = OpenShop();
@@ -134,7 +134,7 @@ public class ShopTests : GameTest
     }
 
     [Fact]
-    public void Job11_AWatchedVideoUnlocksTheHelmetShown()
+    public void AWatchedVideoUnlocksTheHelmetShown()
     {
         var shop = OpenShop();
         shop.ShowHelmet(3);

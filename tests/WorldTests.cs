@@ -11,7 +11,7 @@ public class WorldTests : GameTest
     static void Near(Vector3 expected, Vector3 actual) => Assert.InRange(Vector3.Distance(expected, actual), 0, 1e-3f);
 
     [Fact]
-    public void Job23_CamerasFollowAndStopAndSpinnersTurnPerSecondOrByDrag()
+    public void CamerasFollowAndStopAndSpinnersTurnPerSecondOrByDrag()
     {
         Play(1);
         var follow = Find<CameraFollowRotate>();
@@ -61,7 +61,7 @@ public class WorldTests : GameTest
     }
 
     [Fact]
-    public void Job25_EachSoundPlaysItsClipOnItsSourceAndAButtonClicks()
+    public void EachSoundPlaysItsClipOnItsSourceAndAButtonClicks()
     {
         SceneManager.LoadScene(Scenes.Loading);
         var made = SoundManager.instance;
@@ -112,7 +112,7 @@ public class WorldTests : GameTest
     }
 
     [Fact]
-    public void Job26_WavesFollowTimeDisplacementFollowsEnabledAndMeshesTakeTheirArrays()
+    public void WavesFollowTimeDisplacementFollowsEnabledAndMeshesTakeTheirArrays()
     {
         Play(1);
         var water = Find<WaterBasic>();
